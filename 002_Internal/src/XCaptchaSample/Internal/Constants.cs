@@ -1,0 +1,7 @@
+namespace XCaptchaSample.Internal
+{
+    class Constants
+    {
+        public const string SecretKey = "mySecretKey";
+    }
+}
