@@ -11,20 +11,20 @@ namespace TestApp.Captcha
         {
             var rand = new Random();
 
-            var rectF = new Rectangle(0, 0, canvas.Width, canvas.Height);
+            var rect = new Rectangle(0, 0, canvas.Width, canvas.Height);
 
-            var pf_d = new[]
+            var destPoints = new[]
             {
-                new PointF(rand.Next(rectF.Width)/ 8f, rand.Next(rectF.Height)/ 8f),
-                new PointF(rectF.Width  - rand.Next(rectF.Width)/ 8f, rand.Next(rectF.Height)/ 8f),
-                new PointF(rand.Next(rectF.Width)/ 8f, rectF.Height  - rand.Next(rectF.Height)/ 8f),
-                new PointF(rectF.Width - rand.Next(rectF.Width)/ 8f, rectF.Height- rand.Next(rectF.Height)/ 8f),
+                new PointF(rand.Next(rect.Width)/ 8f, rand.Next(rect.Height)/ 8f),
+                new PointF(rect.Width  - rand.Next(rect.Width)/ 8f, rand.Next(rect.Height)/ 8f),
+                new PointF(rand.Next(rect.Width)/ 8f, rect.Height  - rand.Next(rect.Height)/ 8f),
+                new PointF(rect.Width - rand.Next(rect.Width)/ 8f, rect.Height- rand.Next(rect.Height)/ 8f),
             };
 
             var matrix = new Matrix();
             matrix.Translate(0F, 0F);
 
-            path.Warp(pf_d, rectF, matrix, WarpMode.Perspective, 0F);
+            path.Warp(destPoints, rect, matrix, WarpMode.Perspective, 0F);
             return path;
         }
     }

@@ -15,10 +15,10 @@ namespace TestApp.Captcha
         {
             SizeF textSize = graphics.MeasureString(text, Font);
 
-            int padding_left = 10;
+            int paddingLeft = 10;
             float startY = ((canvas.Height - textSize.Height) / 2);
 
-            return new PointF(padding_left, startY);
+            return new PointF(paddingLeft, startY);
         }
     }
 }
